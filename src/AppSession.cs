@@ -1,0 +1,104 @@
+/*
+ * A mutable state object that the constructor fills with defaults and SetData later refreshes.
+ * Fields are public properties with no checks, so any caller can change counters, flags and lists
+ * directly, and the object keeps nothing in step.
+ */
+using System;
+using System.Collections.Generic;
+
+namespace Obsalin
+{
+    public class AppSession
+    {
+        public string Code { get; set; }
+
+        public string Name { get; set; }
+
+        public string LastProcess { get; set; }
+
+        public string SearchKeyword { get; set; }
+
+        public string Category { get; set; }
+
+        public int TargetLimit { get; set; }
+
+        public bool IsDebug { get; set; }
+
+        public bool IsLoadImage { get; set; }
+
+        public int Page { get; set; }
+
+        public int ScrollKe { get; set; }
+
+        public bool IsProcessing { get; set; }
+
+        public bool IsStopScroll { get; set; }
+
+        public AppSettings Cfg { get; set; }
+
+        public List<LeadTarget> Targets { get; set; }
+
+        public List<Lead> Results { get; set; }
+
+        public List<Log> Logs { get; set; }
+
+        public List<string> ListIds { get; set; }
+
+        public List<string> ListIdsStr { get; set; }
+
+        public int JmlInsert { get; set; }
+
+        public int JmlUpdate { get; set; }
+
+        public int JmlIgnored { get; set; }
+
+        public DateTime LastUpdate { get; set; }
+
+        /// <summary>
+        /// Starts every list empty rather than null, and every string as "". Page and ScrollKe
+        /// start at 1, TargetLimit at 10, and all flags and counters at false or zero. The cfg
+        /// reference is stored as given.
+        /// </summary>
+        public AppSession(string code, string name, AppSettings cfg)
+        {
+            Code = code;
+            Name = name;
+
+            LastProcess = "";
+            SearchKeyword = "";
+            Category = "";
+
+            TargetLimit = 10;
+            IsDebug = false;
+            IsLoadImage = false;
+            Page = 1;
+            ScrollKe = 1;
+            IsProcessing = false;
+            IsStopScroll = false;
+            Cfg = cfg;
+
+            Targets = new List<LeadTarget>();
+            Results = new List<Lead>();
+            Logs = new List<Log>();
+            ListIds = new List<string>();
+            ListIdsStr = new List<string>();
+
+            JmlInsert = 0;
+            JmlUpdate = 0;
+            JmlIgnored = 0;
+            // Stored in UTC, so compare it with DateTime.UtcNow rather than local time.
+            LastUpdate = DateTime.UtcNow;
+        }
+
+        /// <summary>
+        /// Puts the caller's list references in place without copying, so later changes through
+        /// either side show in both. A null argument leaves that property null.
+        /// </summary>
+        public void SetData(List<Lead> results, List<Log> logs)
+        {
+            Results = results;
+            Logs = logs;
+            LastUpdate = DateTime.UtcNow;
+        }
+    }
+}
