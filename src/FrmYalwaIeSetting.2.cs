@@ -1,9 +1,0 @@
-using System.Windows.Forms;
-using Sunny.UI;
-
-namespace Obsalin
-{
-    public partial class FrmYalwaIeSetting : UIEditForm
-    {
-    }
-}
