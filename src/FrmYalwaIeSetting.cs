@@ -104,7 +104,7 @@ namespace Obsalin
 				if (IntervalNextPageMax.Text == "0") IntervalNextPageMax.Text = "1";
 				if (IntervalDetailMin.Text == "0") IntervalDetailMin.Text = "1";
 				if (IntervalDetailMax.Text == "0") IntervalDetailMax.Text = "1";
-				if (StringHelper.Right(FilterUrls.Text, 1) == "\n") FilterUrls.Text = StringHelper.Left(FilterUrls.Text, FilterUrls.Text.Length - 1);
+				if (StringHelper.Right(FilterUrls.Text, 1) == "\n") FilterUrls.Text = StringHelper.Left(FilterUrls.Text, FilterUrls.Text.Length - (StringHelper.Right(FilterUrls.Text, 2) == "\r\n" ? 2 : 1));
 
 				n = 3;
 				Session.Cfg.Username = Username.Text;
