@@ -48,9 +48,6 @@ namespace Obsalin
 
 		public FrmYalwaIeSetting(AppSession session)
 		{
-			SdhInit = false;
-			components = null;
-
 			InitializeComponent();
 
 			Session = session;
