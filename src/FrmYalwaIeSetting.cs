@@ -75,9 +75,7 @@ namespace Obsalin
 
 		private void BtnReset_Click(object sender, EventArgs e)
 		{
-			AppSettings cfg = new AppSettings();
-
-			SetCfg(cfg);
+			SetCfg(new AppSettings());
 		}
 
 		private void IsSaveOnlyHasPhone_CheckedChanged(object sender, EventArgs e)
@@ -188,10 +186,9 @@ namespace Obsalin
 						string[] arr = FilterPhoneInitial.Text.Split(',');
 						List<string> arrs = new List<string>();
 
-						for (int i = 0; i < arr.Length; i += 1)
+						for (int i = 0; i < arr.Length; i++)
 						{
-							string a = arr[i];
-							arrs.Add(s + a + "▌▌");
+							arrs.Add(s + arr[i] + "▌▌");
 						}
 
 						n = string.Join("◈◈", arrs);
