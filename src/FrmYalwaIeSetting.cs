@@ -171,7 +171,7 @@ namespace Obsalin
 
 		public void SetFilterPhoneInitial()
 		{
-			string n = "";
+			string info = "";
 			string s;
 
 			try
@@ -191,7 +191,7 @@ namespace Obsalin
 							arrs.Add(s + arr[i] + "▌▌");
 						}
 
-						n = string.Join("◈◈", arrs);
+						info = string.Join("◈◈", arrs);
 					}
 				}
 			}
@@ -200,7 +200,7 @@ namespace Obsalin
 				App.Debug($"[YalwaIe].SetFilterPhoneInitial:{oe.Message}", "YalwaIeException");
 			}
 
-			FilterPhoneInitialInfo.Text = n + "∀∀" + BaseConfig<CT>.Current.PhoneInitial;
+			FilterPhoneInitialInfo.Text = info + "∀∀" + BaseConfig<CT>.Current.PhoneInitial;
 		}
 
 		protected override void Dispose(bool disposing)
